@@ -37,7 +37,7 @@ namespace BehaviourTreeLibrary
 
         public virtual void Reset()
         {
-            
+            Status = Status.BhInvalid;
         }
     }
 }
