@@ -29,11 +29,11 @@ namespace BehaviourTreeLibrary
         }
 
         /// <summary>
-        /// Only this overload sets Parent, and only Add&lt;T&gt; does so; composites added here
-        /// keep whatever Parent they already had.
+        /// Both overloads set Parent to this composite.
         /// </summary>
         public void Add(Composite composite)
         {
+            composite.Parent = this;
             Children.Add(composite);
         }
 
