@@ -36,6 +36,7 @@ namespace BehaviourTreeLibrary
         public override void Reset()
         {
             Initialize();
+            base.Reset();
         }
     }
 }

@@ -43,6 +43,7 @@ namespace BehaviourTreeLibrary
         public override void Reset()
         {
             Initialize();
+            base.Reset();
         }
     }
 

@@ -25,9 +25,13 @@ namespace BehaviourTreeLibrary.Tests
         {
             var starts = 0;
             var root = new Decorator().CanRun(() => true);
-            var inner = new Decorator().CanRun(() => true);
-            root.Add(inner);
-            var leaf = Leaves.Add(inner, new List<string>(), "leaf", () => Status.BhSuccess);
+            var sequence = new Sequence();
+            root.Add(sequence);
+            var selector = new Selector();
+            sequence.Add(selector);
+            var random = new RandomSelector();
+            selector.Add(random);
+            var leaf = Leaves.Add(random, new List<string>(), "leaf", () => Status.BhSuccess);
             leaf.Initialize = () => starts++;
 
             Assert.Equal(Status.BhSuccess, root.Tick());
